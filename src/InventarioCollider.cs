@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds this object's pickup data to the inventory on player contact, then destroys it.
+/// </summary>
+public class InventarioCollider : MonoBehaviour
+{
+    private void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            if (GetComponent<InventarioObjetoRecogible>() != null)
+            {
+                InventarioObjetoRecogible variable = GetComponent<InventarioObjetoRecogible>();
+                // The id and amount come from the pickup, but the name always comes from baseDatos
+                // entry 1.
+                InventarioManager.instance.AgregarAlgoAlgoAlInventario(variable.id, variable.cantidad, InventarioManager.instance.baseDatos.baseDatos[1].name);
+                Destroy(gameObject);
+            }
+        }
+    }
+   
+}
