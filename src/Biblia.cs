@@ -5,7 +5,7 @@ public class Biblia : MonoBehaviour
     /// <summary>
     /// Destroys this object when it is given a collider tagged Player.
     /// </summary>
-    void OnTriggerEnter2d(Collider2D col)
+    void OnTriggerEnter2D(Collider2D col)
     {
         if(col.gameObject.tag == "Player")
         {

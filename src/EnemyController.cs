@@ -14,7 +14,7 @@ public class EnemyController : MonoBehaviour
         rb2d2 = GetComponent<Rigidbody2D>();
     }
 
-    void FidedUptade()
+    void FixedUpdate()
     {
         rb2d2.AddForce(Vector2.right * speed2);
 

@@ -12,9 +12,8 @@ public class InventarioCollider : MonoBehaviour
             if (GetComponent<InventarioObjetoRecogible>() != null)
             {
                 InventarioObjetoRecogible variable = GetComponent<InventarioObjetoRecogible>();
-                // The id and amount come from the pickup, but the name always comes from baseDatos
-                // entry 1.
-                InventarioManager.instance.AgregarAlgoAlgoAlInventario(variable.id, variable.cantidad, InventarioManager.instance.baseDatos.baseDatos[1].name);
+                // The id, amount and name all come from the pickup's own entry.
+                InventarioManager.instance.AgregarAlgoAlgoAlInventario(variable.id, variable.cantidad, InventarioManager.instance.baseDatos.baseDatos[variable.id].name);
                 Destroy(gameObject);
             }
         }

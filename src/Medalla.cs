@@ -48,7 +48,7 @@ public class Medalla : MonoBehaviour
             MarcoOro.SetActive(false);
 
         }
-        else if (CantidadDeAccionesRealizadas >= ParaBronce && CantidadDeAccionesRealizadas <= ParaPlata)
+        else if (CantidadDeAccionesRealizadas >= ParaBronce && CantidadDeAccionesRealizadas < ParaPlata)
         {
             image.color = Color.white;
 
@@ -62,7 +62,7 @@ public class Medalla : MonoBehaviour
             MarcoOro.SetActive(false);
         }
 
-        else if (CantidadDeAccionesRealizadas >= ParaPlata && CantidadDeAccionesRealizadas <= ParaOro)
+        else if (CantidadDeAccionesRealizadas >= ParaPlata && CantidadDeAccionesRealizadas < ParaOro)
         {
             image.color = Color.white;
 

@@ -36,10 +36,9 @@ public class NuevoEnemigoY : MonoBehaviour
     {
         // posicionInicial holds y, not x, in this variant.
         posicionInicial = transform.position.y;
-        // Set before initialPosition is filled, so target is a zero vector until chasing starts.
-        target = initialPosition;
         player = GameObject.FindWithTag("Player");
         initialPosition = transform.position;
+        target = initialPosition;
         
         rb2d = GetComponent<Rigidbody2D>();
         anim = GetComponent<Animator>();

@@ -495,15 +495,13 @@ public class PlayerController : MonoBehaviour
         }
     }
     /// <summary>
-    /// The incoming enemy position is overwritten by the hero's own x, so the push depends on the
-    /// sign of the hero's world x, not on the enemy's side.
+    /// The hero is pushed away from the enemy's side, given by the enemy's x.
     /// </summary>
     public void EnemyKnockBack(float enemyPosX)
     {
         jump = true;
         jump = true;
-        enemyPosX = (this.transform.position.x);
-        float side = Mathf.Sign(enemyPosX);
+        float side = Mathf.Sign(enemyPosX - transform.position.x);
         rb2d.AddForce(Vector2.left * side * jumpPower, ForceMode2D.Impulse);
         Color alpha = new Color(1f, 0f, 0f);
         spr.color = alpha;
