@@ -163,7 +163,13 @@ public static class Escenas
             new ObjetoInventario { name = "Leña", sprite = new Sprite() },
             new ObjetoInventario { name = "Agua", sprite = new Sprite() }
         };
-        Rellenar(inventario);
+        // The Inventario panel holds a slot for each of the (at most three) items carried.
+        inventario.casillas = new InventarioObjetoInterface[3];
+        for (int i = 0; i < inventario.casillas.Length; i++)
+        {
+            inventario.casillas[i] = Objeto<InventarioObjetoInterface>("Casilla" + i);
+            inventario.casillas[i].transform.parent = canvas.Inventario.transform;
+        }
         return hud;
     }
 

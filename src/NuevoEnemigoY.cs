@@ -53,8 +53,7 @@ public class NuevoEnemigoY : MonoBehaviour
         
         if (EstaInvisible == false || variablemuerto == false)
         {
-            // Because target is zero rather than the start position, patrol runs only at the
-            // origin or after a chase has ended.
+            // It patrols while not chasing, when target is its start position.
             if (target == initialPosition)
             {
                 if (mirandoDerecha)

@@ -94,8 +94,7 @@ namespace GooglePlayGames.BasicApi
 {
     public enum DataSource
     {
-        ReadCacheOrNetwork,
-        ReadNetworkOnly
+        ReadCacheOrNetwork
     }
 }
 
@@ -108,9 +107,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
     public enum SavedGameRequestStatus
     {
-        Success,
-        TimeoutError,
-        InternalError
+        Success
     }
 
     public interface ISavedGameMetadata

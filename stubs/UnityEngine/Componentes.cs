@@ -47,10 +47,6 @@ namespace UnityEngine
     {
     }
 
-    public class BoxCollider2D : Collider2D
-    {
-    }
-
     public class Collider : Component
     {
     }
@@ -70,11 +66,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return gameObject.transform; }
-        }
-
-        public Collider2D collider
-        {
-            get { return gameObject.GetComponent<Collider2D>(); }
         }
     }
 
@@ -118,7 +109,6 @@ namespace UnityEngine
         public bool mute { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
-        public bool loop { get; set; }
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; }

@@ -79,7 +79,6 @@ namespace UnityEngine
         /// </summary>
         public static void Cuadro(float dt = 0.02f)
         {
-            Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.timeSinceLevelLoad += Time.deltaTime;

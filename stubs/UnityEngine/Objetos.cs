@@ -285,11 +285,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public bool isActiveAndEnabled
-        {
-            get { return habilitado && gameObject.activeInHierarchy; }
-        }
     }
 
     public partial class MonoBehaviour : Behaviour
@@ -330,7 +325,6 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return localRotation; }
-            set { localRotation = value; }
         }
 
         /// <summary>
@@ -368,21 +362,6 @@ namespace UnityEngine
         public Transform root
         {
             get { return padre == null ? this : padre.root; }
-        }
-
-        public int childCount
-        {
-            get { return hijos.Count; }
-        }
-
-        public Transform GetChild(int index)
-        {
-            return hijos[index];
-        }
-
-        public void SetParent(Transform p)
-        {
-            parent = p;
         }
 
         /// <summary>

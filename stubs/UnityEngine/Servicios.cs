@@ -12,17 +12,16 @@ namespace UnityEngine
     {
         public static float timeScale { get; set; } = 1f;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float timeSinceLevelLoad { get; internal set; }
         public static float fixedTime { get; internal set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; } = 0.02f;
         public static int frameCount { get; internal set; }
 
         internal static void Reiniciar()
         {
             timeScale = 1f;
-            deltaTime = unscaledDeltaTime = time = timeSinceLevelLoad = fixedTime = 0f;
+            deltaTime = time = timeSinceLevelLoad = fixedTime = 0f;
             frameCount = 0;
         }
     }
@@ -89,9 +88,7 @@ namespace UnityEngine
         }
 
         public static void SetString(string key, string value) { valores[key] = value; }
-        public static bool HasKey(string key) { return valores.ContainsKey(key); }
         public static void DeleteAll() { valores.Clear(); }
-        public static void Save() { }
     }
 
     /// <summary>
@@ -115,9 +112,6 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None,
-        Escape,
-        Space,
         P
     }
 
@@ -211,7 +205,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite { get; set; }
-        public float fillAmount { get; set; } = 1f;
     }
 
     public class Text : Graphic
@@ -227,7 +220,6 @@ namespace UnityEngine.UI
     public class Slider : Behaviour
     {
         public float value { get; set; }
-        public float maxValue { get; set; } = 1f;
     }
 }
 
