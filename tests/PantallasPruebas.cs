@@ -83,7 +83,7 @@ public class PantallasPruebas
         menu.EnlaceInstagramMibeRa = "ig/mibera";
         menu.EnlaceFacebookExploradores = "fb/exploradores";
         menu.EnlaceInstagramExploradores = "ig/exploradores";
-        menu.EnlaceValoracionDelJuego = "tienda/superpionero";
+        menu.EnlaceValoracionDelJuego = "tienda/opinion";
         menu.AbrirEnlaceFacebookFenriNo();
         menu.AbrirEnlaceInstagramFenriNo();
         menu.AbrirEnlaceFacebookMibeRa();
@@ -91,7 +91,7 @@ public class PantallasPruebas
         menu.AbrirEnlaceFacebookExploradores();
         menu.AbrirEnlaceInstagramExploradores();
         menu.AbrirEnlaceOpinionSuperPionero();
-        Assert.Equal(new[] { "fb/fenrino", "ig/fenrino", "fb/mibera", "ig/mibera", "fb/exploradores", "ig/exploradores", "tienda/superpionero" },
+        Assert.Equal(new[] { "fb/fenrino", "ig/fenrino", "fb/mibera", "ig/mibera", "fb/exploradores", "ig/exploradores", "tienda/opinion" },
             Application.enlacesAbiertos.Skip(enlaces));
     }
 

@@ -189,7 +189,7 @@ namespace UnityEngine
         /// <summary>
         /// SendMessage: the method of that name on every script of the object, private ones too.
         /// </summary>
-        internal static void Enviar(GameObject objeto, string metodo, object valor, bool conValor)
+        internal static void Enviar(GameObject objeto, string metodo, object valor)
         {
             if (!objeto.activeInHierarchy)
             {
@@ -213,16 +213,7 @@ namespace UnityEngine
                 return;
             }
             object[] argumentos = m.GetParameters().Length == 1 ? new[] { valor } : null;
-            object resultado;
-            try
-            {
-                resultado = m.Invoke(mb, argumentos);
-            }
-            catch (TargetInvocationException e)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                throw;
-            }
+            object resultado = m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, argumentos, null);
             if (resultado is IEnumerator rutina)
             {
                 IniciarRutina(mb, rutina);

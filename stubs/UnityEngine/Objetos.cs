@@ -197,12 +197,12 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            Motor.Enviar(this, methodName, null, false);
+            Motor.Enviar(this, methodName, null);
         }
 
         public void SendMessage(string methodName, object value)
         {
-            Motor.Enviar(this, methodName, value, true);
+            Motor.Enviar(this, methodName, value);
         }
 
         public static GameObject FindWithTag(string tag)
