@@ -305,6 +305,10 @@ public class MenuPruebas
     public void ElIntersticialSaleAlLlegarA20YReiniciaLaCuenta()
     {
         CanvasMenu menu = Ayuda.EnMenu();
+        int preparados = UnityEngine.MonoBehaviour.EasyGoogleMobileAds.manager.preparados.Count;
+        Escenas.Objeto<IniciarIntercencial>("Intersticial");
+        Motor.Cuadro();
+        Assert.Equal(preparados + 1, UnityEngine.MonoBehaviour.EasyGoogleMobileAds.manager.preparados.Count);
         int antes = UnityEngine.MonoBehaviour.EasyGoogleMobileAds.manager.mostrados;
         Estado.IntentoIntercencial = 19;
         menu.MostrarIntersticial();
