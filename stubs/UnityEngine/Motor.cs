@@ -245,7 +245,7 @@ namespace UnityEngine
             Rutina r = new Rutina { dueño = mb, pasos = pasos };
             rutinas.Add(r);
             Avanzar(r);
-            return new Coroutine { rutina = pasos };
+            return new Coroutine();
         }
 
         static void Avanzar(Rutina r)

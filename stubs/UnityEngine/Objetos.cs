@@ -52,13 +52,11 @@ namespace UnityEngine
             return (T)Instantiate((Object)original, position, rotation);
         }
 
+        /// <summary>
+        /// The scripts instantiate GameObjects only.
+        /// </summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            if (original is Component componente)
-            {
-                GameObject copiaDeObjeto = Motor.Clonar(componente.gameObject, position, rotation);
-                return copiaDeObjeto.componentes[componente.gameObject.componentes.IndexOf(componente)];
-            }
             return Motor.Clonar((GameObject)original, position, rotation);
         }
 
@@ -394,7 +392,6 @@ namespace UnityEngine
 
     public sealed class Coroutine : YieldInstruction
     {
-        internal IEnumerator rutina;
     }
 
     public sealed class WaitForSeconds : YieldInstruction
