@@ -81,6 +81,18 @@ public class Canvas : MonoBehaviour
         FuncionEscribir();
         FuncionBotonBiblia();
         MostradorEstrellaCanvas();
+        Musica();
+    }
+
+    /// <summary>
+    /// The level's own track, as CanvasMenu.Musica does for the menu: MusicaActiva is cleared so
+    /// SuicheMusica plays it. The mute of the options stays on Musica.
+    /// </summary>
+    void Musica()
+    {
+        AudioManager.instance.MusicaActiva = false;
+        AudioManager.instance.SeleccionDeMusica();
+        AudioManager.instance.SuicheMusica();
     }
 
     /// <summary>
@@ -350,5 +362,7 @@ public class Canvas : MonoBehaviour
         BotonAtaque3.SetActive(true);
         GameObject.FindWithTag("MainCamera").GetComponent<CamaraPionero>().enabled = true;
         PlayerController.instance.FuncionRevivir();
+        // Muerte stopped the music.
+        Musica();
     }
 }

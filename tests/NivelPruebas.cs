@@ -80,6 +80,22 @@ public class NivelPruebas
         Assert.Equal("2:29", Hud.TextoTiempo.text);
         Assert.Equal(200, Hud.vida);
         Assert.Equal(1, Hud.BarraVida.value);
+        Assert.Equal(AudioManager.instance.ListaDeMusica[2], AudioManager.instance.Musica.clip);
+        Assert.True(AudioManager.instance.Musica.isPlaying);
+    }
+
+    [Fact]
+    public void ElNivelDeLaLluviaLaTocaConSuMusicaYLaOpcionLaCalla()
+    {
+        Ayuda.EnMenu().OpcionesMusica();
+        Escenas.Ir(Escenas.Niveles);
+        Motor.Cuadro();
+        Object.FindObjectOfType<CanvasNiveles>().OnLevelSelect(4);
+        Motor.Segundos(0.1f);
+        AudioManager audio = AudioManager.instance;
+        Assert.Equal(10, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(audio.ListaDeMusica[2], audio.Musica.clip);
+        Assert.True(audio.Musica.isPlaying && audio.Musica.mute && audio.Lluvia.isPlaying);
     }
 
     [Fact]
@@ -294,6 +310,7 @@ public class NivelPruebas
         heroe.transform.position = new Vector3(8, 0, 0);
         heroe.DañoRecibido(100);
         Motor.Segundos(2.1f);
+        Assert.False(AudioManager.instance.Musica.isPlaying);
         if (porAnuncio)
         {
             Hud.ShowAd();
@@ -303,6 +320,7 @@ public class NivelPruebas
             Hud.RevivirPorBiblia();
         }
         Assert.False(heroe.PioneroMuerto);
+        Assert.True(AudioManager.instance.Musica.isPlaying);
         Assert.Equal(3, heroe.transform.position.x);
         Assert.Equal(1, Hud.BarraVida.value);
         Motor.Cuadro();
