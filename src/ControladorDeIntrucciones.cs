@@ -24,6 +24,15 @@ public class ControladorDeIntrucciones : MonoBehaviour
 		FuncionActivadoraAnimacion ();
 	}
 	/// <summary>
+	/// Arrow buttons: the next one passes 1, the previous one -1. The page stays within 0 to 8 and
+	/// is saved before it is shown.
+	/// </summary>
+	public void FuncionCambiarPagina(int paso)
+	{
+		SaveManager.instance.FuncionPaginaInstrucciones (Mathf.Clamp (SaveManager.instance.state.PosicionDeLaPaginaDeInstrucciones + paso, 0, 8));
+		FuncionActivadoraAnimacion ();
+	}
+	/// <summary>
 	/// Shows the title and animation for pages 0 to 8 only, one animation active at a time. Any
 	/// other value leaves the current text and animations as they are. A new page needs its own
 	/// branch, and every other branch must deactivate its object.

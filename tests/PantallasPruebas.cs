@@ -123,11 +123,19 @@ public class PantallasPruebas
         Assert.Equal("Doble Salto", paginas.texto.text);
         Assert.True(paginas.Animacion1.activeSelf);
         Assert.False(paginas.Animacion4.activeSelf);
-        SaveManager.instance.FuncionPaginaInstrucciones(8);
-        paginas.FuncionActivadoraAnimacion();
+        // The arrows: back from the first page stays there, nine pages on end on the last.
+        paginas.FuncionCambiarPagina(-1);
+        Assert.Equal(0, Estado.PosicionDeLaPaginaDeInstrucciones);
+        for (int i = 0; i < 9; i++)
+        {
+            paginas.FuncionCambiarPagina(1);
+        }
         Assert.Equal("Andar en Cuerda", paginas.texto.text);
         Assert.True(paginas.Animacion9.activeSelf);
-        Assert.False(paginas.Animacion1.activeSelf);
+        Assert.False(paginas.Animacion1.activeSelf || paginas.Animacion8.activeSelf);
+        Assert.Equal(8, PlayerPrefs.GetString("save").Deserialize<SaveState>().PosicionDeLaPaginaDeInstrucciones);
+        paginas.FuncionCambiarPagina(-1);
+        Assert.Equal("Interactuar", paginas.texto.text);
         Object.FindObjectOfType<CanvasInstrucciones>().IrANiveles();
         Motor.Segundos(0.1f);
         Assert.Equal(Escenas.Niveles, Escena);
