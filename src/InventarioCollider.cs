@@ -14,6 +14,7 @@ public class InventarioCollider : MonoBehaviour
                 InventarioObjetoRecogible variable = GetComponent<InventarioObjetoRecogible>();
                 // The id, amount and name all come from the pickup's own entry.
                 InventarioManager.instance.AgregarAlgoAlgoAlInventario(variable.id, variable.cantidad, InventarioManager.instance.baseDatos.baseDatos[variable.id].name);
+                PlayerController.instance.agarrar();
                 Destroy(gameObject);
             }
         }

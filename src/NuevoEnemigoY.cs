@@ -126,10 +126,10 @@ public class NuevoEnemigoY : MonoBehaviour
     }
     void OnCollisionEnter2D(Collision2D _Collision)
     {
-        // No death effect is spawned here, and variablemuerto is never set, so repeated contacts
-        // in the first second can queue more drops.
+        // No death effect is spawned here.
         if (_Collision.transform.tag == "Pelota" && variablemuerto == false)
         {
+            variablemuerto = true;
             _Collision.gameObject.SendMessage("EnemyJump");
             Destroy(_Collision.gameObject, 0.02f);
             Invoke("Invocador", 0.19f);
@@ -145,17 +145,17 @@ public class NuevoEnemigoY : MonoBehaviour
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.movement == true && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.estados == 1)
             {
                 col.SendMessage("EnemyJump");
+                variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true);
                 Invoke("Caida", 0.2f);
-                // Without variablemuerto set, further trigger entries before destruction run this
-                // again.
                 Destroy(gameObject, 1f);
             }
             else
             {
                 if (PlayerController.instance.estados == 2)
                 {
+                    variablemuerto = true;
                     Invoke("Invocador", 0.19f);
                     anim.SetBool("Muerto", true);
                     Invoke("Caida", 0.2f);
@@ -165,6 +165,7 @@ public class NuevoEnemigoY : MonoBehaviour
                 {
                     if (PlayerController.instance.anim.GetBool("AtaqueEspecial"))
                     {
+                        variablemuerto = true;
                         col.SendMessage("EnemyJump");
                         Invoke("Invocador", 0.19f);
                         anim.SetBool("Muerto", true);

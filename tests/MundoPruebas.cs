@@ -83,6 +83,7 @@ public class MundoPruebas
         Ayuda.Tocar(agua, heroe.gameObject);
         Motor.Cuadro();
         Assert.Equal("Agua", InventarioManager.instance.inventario[0].name);
+        Assert.True(heroe.Bolsito.activeSelf && Canvas.instance.Inventario.activeSelf);
         Assert.True(agua == null);
     }
 
@@ -263,6 +264,23 @@ public class MundoPruebas
         NuevoEnemigoY enemigo = Enemigo<NuevoEnemigoY>(20);
         Motor.Cuadro();
         Assert.Equal(enemigo.velocidad, enemigo.GetComponent<Rigidbody2D>().velocity.y);
+    }
+
+    [Fact]
+    public void ElEnemigoVerticalMuertoYaNoHiereYCuentaUnaVez()
+    {
+        Ayuda.EnNivel();
+        NuevoEnemigoY enemigo = Enemigo<NuevoEnemigoY>(0);
+        enemigo.Accion = 2;
+        Motor.Cuadro();
+        GameObject balon = new GameObject("Pelota");
+        balon.tag = "Pelota";
+        Ayuda.Chocar(enemigo, balon);
+        Ayuda.Chocar(enemigo, balon);
+        enemigo.SendMessage("OnTriggerStay2D", Cuerpo);
+        Motor.Segundos(1.1f);
+        Assert.Equal(100f, Canvas.instance.vida);
+        Assert.Equal(1, Estado.CantidadDeAccionesRealizadas[2]);
     }
 
     [Fact]
