@@ -35,6 +35,11 @@ public static class Program
         Object.FindObjectOfType<ConectorCinematografia>().SendMessage("PasarALaOtraPantalla");
         Motor.Segundos(0.1f);
         Mostrar("instrucciones");
+        // The next arrow plays its sound and turns the page.
+        Object.FindObjectOfType<CanvasInstrucciones>().MovimientodeFlechas();
+        ControladorDeIntrucciones paginas = Object.FindObjectOfType<ControladorDeIntrucciones>();
+        paginas.FuncionCambiarPagina(1);
+        Console.WriteLine("  página tras la flecha: " + paginas.texto.text);
         Object.FindObjectOfType<CanvasInstrucciones>().IrANiveles();
         Motor.Segundos(0.1f);
         Mostrar("selección de niveles");
