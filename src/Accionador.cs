@@ -103,7 +103,7 @@ public class Accionador : MonoBehaviour {
     /// <summary>
     /// Sound pitch depends on the chosen character: 0 or 1 gives 1.1, any other value gives 1.4.
     /// The audio source is only fetched when TendraSonido is set, and every sound branch below
-    /// plays through it.
+    /// plays only then.
     /// </summary>
     void Start () {
         anim = GetComponent<Animator>();
@@ -138,11 +138,11 @@ public class Accionador : MonoBehaviour {
                PlayerController.instance.SonidoDeInteractuar();
 
                 // The animation starts only once, guarded by Animado. The sound plays here only
-                // when Accion is 0 and the game is not muted.
+                // when the object has one, Accion is 0 and the game is not muted.
                 if (SoloSeAnimara) {
                         if (!Animado) {
 
-                        if (!SaveManager.instance.state.SinSonido) {
+                        if (TendraSonido && !SaveManager.instance.state.SinSonido) {
                             if (Accion == 0) {
                                 audio.clip = sonido;
                                 audio.Play();
@@ -398,7 +398,7 @@ public class Accionador : MonoBehaviour {
 
             if (!Animado) {
 
-                if (!SaveManager.instance.state.SinSonido) {
+                if (TendraSonido && !SaveManager.instance.state.SinSonido) {
 
                     // Each branch plays sound only for its own Accion values: 2 here, 6 or 8 for
                     // player only, 4 or 5 for object only.
@@ -430,7 +430,7 @@ public class Accionador : MonoBehaviour {
 
             if (!Animado) {
 
-                if (!SaveManager.instance.state.SinSonido) {
+                if (TendraSonido && !SaveManager.instance.state.SinSonido) {
                     if (Accion == 6 || Accion == 8) { 
                         audio.clip = sonido;
                         audio.Play();
@@ -470,7 +470,7 @@ public class Accionador : MonoBehaviour {
             if (AnimaraAlObjeto && !AnimaraAlJugador) {
 
             // This path has no Animado guard and applies the results at once, with no 4.1 s wait.
-            if (!SaveManager.instance.state.SinSonido) {
+            if (TendraSonido && !SaveManager.instance.state.SinSonido) {
 
                 if (Accion == 5) {
                     audio.clip = sonido;
@@ -523,8 +523,8 @@ public class Accionador : MonoBehaviour {
 
     /// <summary>
     /// The reward appears at the object plus the offset. For example, an offset of (0, 1.5) places
-    /// it 1.5 units above. Setting SeActivo stops the enter and exit handlers from showing the
-    /// prompt again. The save counters then grow by Accion.
+    /// it 1.5 units above. The prompt is hidden, and setting SeActivo stops the enter and exit
+    /// handlers from showing it again. The save counters then grow by Accion.
     /// </summary>
     void AccionesDeseadas() {
 
@@ -548,6 +548,7 @@ public class Accionador : MonoBehaviour {
         }
 
         Intento1 = true;
+        Canvas.instance.ManoClick.SetActive(false);
         SeActivo = true;
 
         SaveManager.instance.AumentadorDeAcciones(Accion);

@@ -131,6 +131,7 @@ public class Accionador2 : MonoBehaviour {
         }
 
         Intento1 = true;
+        Canvas.instance.ManoClick.SetActive(false);
         SeActivo = true;   
     }
 

@@ -1052,7 +1052,8 @@ public class CanvasMenu : MonoBehaviour
     /// <summary>
     /// These calls write the per-level stats of the selected character into the save. For levels 1
     /// to 6, life is 50 + 50·level and range is 0.1 + 0.1·level; level 4, for example, gives 250
-    /// and 0.5. Level 7 sets 300 and 0.7. All four characters use the same table.
+    /// and 0.5. Level 7 sets 400 and keeps 0.7, the longest dash the arrows show. All four
+    /// characters use the same table.
     /// </summary>
     public void FuncionActualizarDatosPersonajes()
     {
@@ -1095,7 +1096,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 300);
+                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 400);
                 SaveManager.instance.ActualizarRango(SaveManager.instance.state.PersonajeElegido, 0.7f);
             }
 
@@ -1137,7 +1138,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 300);
+                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 400);
                 SaveManager.instance.ActualizarRango(SaveManager.instance.state.PersonajeElegido, 0.7f);
             }
         }
@@ -1178,7 +1179,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 300);
+                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 400);
                 SaveManager.instance.ActualizarRango(SaveManager.instance.state.PersonajeElegido, 0.7f);
             }
         }
@@ -1219,7 +1220,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 300);
+                SaveManager.instance.ActualizarVida(SaveManager.instance.state.PersonajeElegido, 400);
                 SaveManager.instance.ActualizarRango(SaveManager.instance.state.PersonajeElegido, 0.7f);
             }
 

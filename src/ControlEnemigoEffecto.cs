@@ -40,9 +40,9 @@ public class ControlEnemigoEffecto : MonoBehaviour {
             }
     }
     void OnCollisionEnter2D(Collision2D obj) {
-        // There is no dead flag, so several hits inside the 0.2 s before removal each spawn
-        // effects and schedule another Invocador.
-        if (obj.transform.tag == "Pelota") {
+        // The Muerto animation flag keeps further hits inside the 0.2 s before removal from
+        // dropping and counting again.
+        if (obj.transform.tag == "Pelota" && anim.GetBool("Muerto") == false) {
             obj.gameObject.SendMessage("EnemyJump");
             GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
             Destroy(obj.gameObject, 0.02f);
@@ -54,7 +54,7 @@ public class ControlEnemigoEffecto : MonoBehaviour {
         }
     }
     void OnTriggerEnter2D (Collider2D col) {
-        if (col.gameObject.tag == "Player") {
+        if (col.gameObject.tag == "Player" && anim.GetBool("Muerto") == false) {
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.movement == true && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.estados == 1) {
                 col.SendMessage("EnemyJump");
                 GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;

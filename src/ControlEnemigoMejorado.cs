@@ -43,9 +43,9 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 
 	void FixedUpdate () {
 
-		// With ||, the patrol runs whenever the enemy is alive, visible or not; the else branch is
-		// reached only when dead and invisible, so its inner check never passes.
-		if (EstaInvisible == false || variablemuerto == false) {
+		// The patrol runs only while on screen and alive; off screen a live enemy is stopped, and a
+		// dead one keeps its velocity for the fall.
+		if (EstaInvisible == false && variablemuerto == false) {
 			if (mirandoDerecha == true) {
 				// Patrol range is posicionInicial ± movimiento; with the defaults, start x 10 and
 				// movimiento 2 turn it around past 12 and past 8.

@@ -46,9 +46,8 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 
 	void FixedUpdate () {
 
-		// With ||, living enemies patrol even off screen; only dead, invisible ones reach the else
-		// branch.
-		if (EstaInvisible == false || variablemuerto == false) {
+		// Only living enemies on screen patrol; the rest reach the else branch.
+		if (EstaInvisible == false && variablemuerto == false) {
 			if (mirandoDerecha == true) {
 
 

@@ -35,7 +35,7 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 
 	void FixedUpdate () {
 
-		if (EstaInvisible == false || variablemuerto == false) {
+		if (EstaInvisible == false && variablemuerto == false) {
 			if (mirandoDerecha == true) {
 				if (transform.position.y > posicionInicial + movimiento) {
 					mirandoDerecha = false;

@@ -43,7 +43,8 @@ public class EnemigoHueco : MonoBehaviour {
     }
     void OnTriggerEnter2D(Collider2D col) {
 
-        if (col.gameObject.tag == "Pelota") {
+        // Once Muerto is set, nothing more touches it before it goes.
+        if (col.gameObject.tag == "Pelota" && anim.GetBool("Muerto") == false) {
             col.SendMessage("EnemyJump");
             GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             Destroy(col.gameObject);
@@ -52,7 +53,7 @@ public class EnemigoHueco : MonoBehaviour {
             Destroy(this.gameObject, 0.2f);
 
         }
-        if (col.gameObject.tag == "Player") {
+        if (col.gameObject.tag == "Player" && anim.GetBool("Muerto") == false) {
             // A stomp needs the player above the enemy's top plus YOffset, in state 1, free to
             // move and not recovering or dead.
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false &&  PlayerController.instance.PioneroMuerto == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.movement == true && PlayerController.instance.estados == 1) {

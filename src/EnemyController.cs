@@ -24,7 +24,7 @@ public class EnemyController : MonoBehaviour
 
         if (rb2d2.velocity.x > -0.01f && rb2d2.velocity.x < 0.01f)
         {
-            speed2 = -limitspeed2;
+            speed2 = -speed2;
             rb2d2.velocity = new Vector2(speed2, rb2d2.velocity.y);
         }
 

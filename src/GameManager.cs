@@ -28,9 +28,8 @@ public class GameManager : MonoBehaviour {
             instance = this;
         } else if (instance != this) {
             Destroy(gameObject);
+            return;
         }
-        // Runs even on a duplicate, so the ad and service set-up below runs again for each
-        // duplicate.
         DontDestroyOnLoad(this);
 
 

@@ -142,6 +142,7 @@ public class InteractividadCuerda : MonoBehaviour {
         CuerdasBuenas.SetActive(true);
         CuerdasFalsas.SetActive(false);
         Maquinaria.GetComponent<PlataformaMovil>().enabled=true;
+        Canvas.instance.ManoClick.SetActive(false);
         SeActivo = true;
     }
 }

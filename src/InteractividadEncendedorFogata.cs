@@ -185,12 +185,15 @@ public class InteractividadEncendedorFogata : MonoBehaviour
         }
     }
     /// <summary>
-    /// Shows the lit fire and sets SeActivo so the prompt stops appearing. The star spawns at the
-    /// fire shifted by the offsets, e.g. offsetX 0 and offsetY 1.5 place it 1.5 units above.
+    /// Swaps the unlit fire for the lit one, hides the prompt and sets SeActivo so it stops
+    /// appearing. The star spawns at the fire shifted by the offsets, e.g. offsetX 0 and offsetY
+    /// 1.5 place it 1.5 units above.
     /// </summary>
     void activadorObjetos()
     {
         FogataHecha.SetActive(true);
+        ObjetoPrevio.SetActive(false);
+        Canvas.instance.ManoClick.SetActive(false);
         SeActivo = true;
 
         if (DaEstrella == true)

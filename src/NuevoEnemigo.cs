@@ -54,9 +54,8 @@ public class NuevoEnemigo : MonoBehaviour
     void Update()
     {
 
-        // Since both flags must be true to skip this block, it stops only when the enemy is off
-        // screen and also dead.
-        if (EstaInvisible == false || variablemuerto == false)
+        // It patrols and chases only while on screen and alive.
+        if (EstaInvisible == false && variablemuerto == false)
         {
             // Patrol runs only while target is the start position; once the player is seen, target
             // holds the player's position and patrol velocity is no longer set.

@@ -78,9 +78,8 @@ public class NuevoEnemigoConVida : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This is an OR of three flags, so the block is skipped only when the enemy is off screen,
-        // dead and hurt all at once.
-        if (EstaInvisible == false || variablemuerto == false || variableLastimado == false)
+        // It patrols and chases only while on screen, alive and not hurt.
+        if (EstaInvisible == false && variablemuerto == false && variableLastimado == false)
         {
             if (target == initialPosition)
             {
@@ -150,7 +149,7 @@ public class NuevoEnemigoConVida : MonoBehaviour
     }
     void OnCollisionEnter2D(Collision2D _Collision)
     {
-        if (_Collision.transform.tag == "Pelota" && variablemuerto == false)
+        if (_Collision.transform.tag == "Pelota" && variablemuerto == false && variableLastimado == false)
         {
             // A ball deals DañoPelota and is destroyed at once, with no delay.
             _Collision.gameObject.SendMessage("EnemyJump");

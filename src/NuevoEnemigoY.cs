@@ -51,7 +51,7 @@ public class NuevoEnemigoY : MonoBehaviour
     void Update()
     {
         
-        if (EstaInvisible == false || variablemuerto == false)
+        if (EstaInvisible == false && variablemuerto == false)
         {
             // It patrols while not chasing, when target is its start position.
             if (target == initialPosition)

@@ -7,10 +7,10 @@ public class PasadordeNiveles : MonoBehaviour
 {
     void OnCollisionEnter2D(Collision2D _Collision)
     {
-        if (_Collision.transform.tag == "Player")
+        // Only the first contact wins; a bounce back onto the exit does nothing.
+        if (_Collision.transform.tag == "Player" && PlayerController.instance.PioneroGanaste == false)
         {
             PlayerController.instance.FuncionAnimarGanar();
-            // Every contact schedules another Victoria call.
             Invoke("Victoria", 4f);
         }
     }

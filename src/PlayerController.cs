@@ -196,12 +196,11 @@ public class PlayerController : MonoBehaviour
                 AudioManager.instance.FuncionSalto();
             }
         }
-        // The dash needs a full charge and no ladder, preaching, water or traffic-light animation;
-        // while the flag stays set this check repeats each frame, but AtaqueEspecial itself
-        // requires a full Impulso.
+        // The dash needs a full charge, no dash already running and no ladder, preaching, water or
+        // traffic-light animation.
         if (CnControls.CnInputManager.GetButton("Fire2") || BotonDeAtaqueEspecialPresionado) {
 
-            if (Impulso >= MaxImpulso && anim.GetBool("Escalera") == false && anim.GetBool("Predicar") == false && anim.GetBool("Agua") == false && anim.GetBool("Semaforo") == false) {
+            if (Impulso >= MaxImpulso && anim.GetBool("AtaqueEspecial") == false && anim.GetBool("Escalera") == false && anim.GetBool("Predicar") == false && anim.GetBool("Agua") == false && anim.GetBool("Semaforo") == false) {
                 anim.SetBool("LeyendoBiblia", false);
                 AudioManager.instance.FuncionLecturaBiblia(false);
                 anim.SetBool("Empujando", false);

@@ -276,6 +276,7 @@ public class MenuPruebas
             menu.FuncionMejorarJugador();
             Assert.Equal(nivel, Estado.PersonajesYsuNiveles[1]);
             Assert.Equal(0, Estado.TotalEstrellas);
+            Assert.Equal(50 + 50 * nivel, Estado.Vida[1]);
             Assert.Equal(0.1f + 0.1f * Math.Min(nivel, 6), Estado.DuracionPoder[1], 4);
         }
         Estado.TotalEstrellas = 100;

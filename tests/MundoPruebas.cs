@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -48,7 +49,12 @@ public class MundoPruebas
 
     static T Enemigo<T>(float x) where T : Component
     {
-        T enemigo = Escenas.Objeto<T>("Enemigo");
+        return (T)Enemigo(typeof(T), x);
+    }
+
+    static Component Enemigo(Type tipo, float x)
+    {
+        Component enemigo = Escenas.Rellenar(new GameObject("Enemigo").AddComponent(tipo));
         enemigo.gameObject.AddComponent<Rigidbody2D>();
         enemigo.gameObject.AddComponent<Animator>();
         enemigo.gameObject.AddComponent<CircleCollider2D>();
@@ -107,6 +113,8 @@ public class MundoPruebas
         Assert.True(horno.ObjetoActivar.activeSelf);
         Assert.Equal(1, Estado.CantidadDeAccionesRealizadas[3]);
         Assert.Equal(1, Estado.PuntosIndividuales[3]);
+        horno.SendMessage("OnTriggerExit2D", Cuerpo);
+        Assert.False(Canvas.instance.ManoClick.activeSelf);
     }
 
     [Fact]
@@ -157,6 +165,8 @@ public class MundoPruebas
         Assert.True(puente.CuerdasBuenas.activeSelf && !puente.CuerdasFalsas.activeSelf);
         Assert.True(plataforma.transform.position.y > 0.5f);
         Assert.Empty(InventarioManager.instance.inventario);
+        puente.SendMessage("OnTriggerExit2D", Cuerpo);
+        Assert.False(Canvas.instance.ManoClick.activeSelf);
     }
 
     [Fact]
@@ -172,9 +182,11 @@ public class MundoPruebas
         fogata.DaEstrella = true;
         fogata.Estrella = Prefab("Estrella");
         Pulsar(fogata);
-        Assert.True(fogata.FogataHecha.activeSelf);
+        Assert.True(fogata.FogataHecha.activeSelf && !fogata.ObjetoPrevio.activeSelf);
         Assert.NotNull(GameObject.FindWithTag("Estrella"));
         Assert.Empty(InventarioManager.instance.inventario);
+        fogata.SendMessage("OnTriggerExit2D", Cuerpo);
+        Assert.False(Canvas.instance.ManoClick.activeSelf);
     }
 
     [Fact]
@@ -184,16 +196,17 @@ public class MundoPruebas
         Accionador obra = Pedido(0, 0, "");
         obra.SoloSeAnimara = true;
         obra.CualAnimara = "Predicar";
-        obra.Accion = 1;
+        // Accion 0 plays the object's own sound, and this one has none (TendraSonido off).
+        obra.Accion = 0;
         obra.MostradorDespues.SetActive(false);
         Motor.Cuadro();
         Pulsar(obra);
         Assert.True(heroe.anim.GetBool("Predicar") && !heroe.movement);
         Motor.Segundos(4.2f);
         Assert.True(heroe.movement && obra.MostradorDespues.activeSelf);
-        Assert.Equal(1, Estado.CantidadDeAccionesRealizadas[1]);
+        Assert.Equal(1, Estado.CantidadDeAccionesRealizadas[0]);
         Medalla medalla = Escenas.Objeto<Medalla>("Medalla");
-        medalla.Accion = 1;
+        medalla.Accion = 0;
         medalla.ParaBronce = 1;
         medalla.ParaPlata = medalla.ParaOro = 5;
         Motor.Cuadro();
@@ -257,13 +270,25 @@ public class MundoPruebas
         Assert.Equal(0f, cuerpo.velocity.x);
     }
 
-    [Fact]
-    public void ElEnemigoVerticalPatrullaDesdeSuPrimerCuadro()
+    [Theory]
+    [InlineData(typeof(NuevoEnemigo))]
+    [InlineData(typeof(NuevoEnemigoY))]
+    [InlineData(typeof(NuevoEnemigoConVida))]
+    [InlineData(typeof(ControlEnemigoMejorado))]
+    [InlineData(typeof(ControlEnemigoMejoradoConVida))]
+    [InlineData(typeof(ControlEnemigoMejoradoY))]
+    public void LosPatrullerosAndanDesdeSuPrimerCuadroEnPantallaYNoFuera(Type tipo)
     {
         Ayuda.EnNivel();
-        NuevoEnemigoY enemigo = Enemigo<NuevoEnemigoY>(20);
+        Rigidbody2D cuerpo = Enemigo(tipo, 20).GetComponent<Rigidbody2D>();
         Motor.Cuadro();
-        Assert.Equal(enemigo.velocidad, enemigo.GetComponent<Rigidbody2D>().velocity.y);
+        Assert.Equal(Vector2.zero, cuerpo.velocity);
+        cuerpo.SendMessage("OnBecameVisible");
+        Motor.Cuadro();
+        Assert.NotEqual(Vector2.zero, cuerpo.velocity);
+        cuerpo.SendMessage("OnBecameInvisible");
+        Motor.Cuadro();
+        Assert.Equal(Vector2.zero, cuerpo.velocity);
     }
 
     [Fact]
@@ -288,8 +313,15 @@ public class MundoPruebas
     {
         Ayuda.EnNivel();
         EnemyController enemigo = Enemigo<EnemyController>(20);
+        Rigidbody2D cuerpo = enemigo.GetComponent<Rigidbody2D>();
         Motor.Segundos(0.1f);
-        Assert.NotEqual(0f, enemigo.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.True(cuerpo.velocity.x > 0);
+        // A wall holds it still: it turns back.
+        cuerpo.isKinematic = true;
+        cuerpo.velocity = Vector2.zero;
+        Motor.Cuadro();
+        Assert.True(cuerpo.velocity.x < 0);
+        Assert.Equal(1f, enemigo.transform.localScale.x);
     }
 
     [Fact]

@@ -347,6 +347,8 @@ public class NivelPruebas
         Ayuda.Tocar(Object.FindObjectOfType<EstrellaPuntoController>(), heroe.gameObject);
         Ayuda.Tocar(Escenas.Recogible<EstrellaPuntoController>("Estrella", Vector3.zero), heroe.gameObject);
         Ayuda.Chocar(Object.FindObjectOfType<PasadordeNiveles>(), heroe.gameObject);
+        // A bounce touches the exit again.
+        Ayuda.Chocar(Object.FindObjectOfType<PasadordeNiveles>(), heroe.gameObject);
         SaveState guardado = SaveManager.instance.state;
         Assert.Equal(1, guardado.gold);
         Assert.Equal(2, guardado.EstrellasPorNiveles[0]);
@@ -392,7 +394,7 @@ public class NivelPruebas
     }
 
     [Fact]
-    public void LaEnergiaNoPasaDelMaximo()
+    public void LaEnergiaNoPasaDelMaximoYUnaEmbestidaLaGastaUnaSolaVez()
     {
         PlayerController heroe = Ayuda.EnNivel();
         Pulsar("Fire2");
@@ -404,6 +406,8 @@ public class NivelPruebas
         Assert.Equal(100, heroe.Impulso);
         Assert.Equal(1, Hud.BarraEnergia.value);
         Assert.True(Visible(Hud.BotonAtaque2));
+        Motor.Segundos(0.2f);
+        Assert.Equal(100, heroe.Impulso);
     }
 
     [Fact]
