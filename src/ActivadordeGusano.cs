@@ -42,7 +42,7 @@ public class ActivadordeGusano : MonoBehaviour {
 	//si es tocado este gameObjetc ejecutara este codigo o funcion
 	void OnTriggerEnter2D (Collider2D other) {
 		// si esta destruido este gameObject no ejecutara ninguna funcion/ para no causar errores
-		if (destruido == false && other.gameObject.tag == "Player" && destruido == false) {
+		if (destruido == false && other.gameObject.tag == "Player") {
 
             enemigoHueco_script.activo = true;
 

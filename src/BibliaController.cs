@@ -18,12 +18,12 @@ public class BibliaController : MonoBehaviour {
 
             if (!PlayerController.instance.DuplicadorDePuntos) {
 
-                GameObject efecto = Instantiate(Destruido, transform.position, Quaternion.identity);
+                Instantiate(Destruido, transform.position, Quaternion.identity);
 
                 Canvas.instance.puntajeGanado++;
             }
             else {
-                GameObject efectoDoble = Instantiate(Destruido2, transform.position, Quaternion.identity);
+                Instantiate(Destruido2, transform.position, Quaternion.identity);
 
                 Canvas.instance.puntajeGanado+=2;
             }

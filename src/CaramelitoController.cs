@@ -14,7 +14,7 @@ public class CaramelitoController : MonoBehaviour {
 
     void OnTriggerEnter2D (Collider2D col) {
         if (col.gameObject.tag == "Player" && PlayerController.instance.PioneroMuerto == false) {
-            GameObject Particulas = Instantiate (Destruido, transform.position, Quaternion.identity) as GameObject;
+            Instantiate (Destruido, transform.position, Quaternion.identity);
             Canvas.instance.ActivadordeAnimacionBarraDeVida ();
             // The amount is negated because healing goes through the damage handler, so a value of
             // 50 is passed as -50.

@@ -23,7 +23,7 @@ public class CheckGround : MonoBehaviour {
             if (player.HabraSonidoAlCaer == true) {
                 AudioManager.instance.ToqueSuelo();
                 player.HabraSonidoAlCaer = false;
-                GameObject Particulas = Instantiate (tierra, transform.position, Quaternion.identity) as GameObject;
+                GameObject Particulas = Instantiate (tierra, transform.position, Quaternion.identity);
                 Particulas.transform.position += new Vector3 (SeñaladorX, SeñaladorY, 0f);
             }
             // Landing on a platform zeroes all velocity. Landing on "Ground" keeps momentum.
@@ -35,7 +35,7 @@ public class CheckGround : MonoBehaviour {
             if (player.HabraSonidoAlCaer == true) {
                 AudioManager.instance.ToqueSuelo ();
                 player.HabraSonidoAlCaer = false;
-                GameObject Particulas = Instantiate (tierra, transform.position, Quaternion.identity) as GameObject;
+                GameObject Particulas = Instantiate (tierra, transform.position, Quaternion.identity);
                 Particulas.transform.position += new Vector3 (SeñaladorX, SeñaladorY, 0f);
             }
         }

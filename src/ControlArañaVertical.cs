@@ -77,7 +77,7 @@ public class ControlArañaVertical : MonoBehaviour {
         // repeated kills during the one second before removal.
         if (obj.transform.tag == "Pelota" && variablemuerto == false) {
             variablemuerto = true;
-            GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             obj.gameObject.SendMessage("EnemyJump");
             Destroy(obj.gameObject, 0.02f);
             // The drop at 0.19 s comes before the fall at 0.2 s, so the drop appears at the spot
@@ -94,14 +94,14 @@ public class ControlArañaVertical : MonoBehaviour {
             // not recovering, able to move and in state 1.
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.movement == true && PlayerController.instance.estados == 1) {
                 col.SendMessage("EnemyJump"); 
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
                 Invoke("Caida", 0.2f);
                 Destroy(gameObject, 1f);
             } else if (PlayerController.instance.estados == 2) {
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
@@ -110,7 +110,7 @@ public class ControlArañaVertical : MonoBehaviour {
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true) {
                 variablemuerto = true;
                 col.SendMessage("EnemyJump"); 
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
                 Invoke("Caida", 0.2f);
@@ -131,8 +131,8 @@ public class ControlArañaVertical : MonoBehaviour {
     /// Spawns the drop and particles and records Accion in the save.
     /// </summary>
     void Invocador() {
-        GameObject vir = Instantiate(Biblia, transform.position, Quaternion.identity) as GameObject;
-        GameObject partic = Instantiate(particulas, transform.position, Quaternion.identity) as GameObject;
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     /// <summary>

@@ -78,7 +78,7 @@ public class ControlEnemigo : MonoBehaviour {
             // move, in state 1, and not in a special attack.
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.movement == true && PlayerController.instance.estados == 1) {
                 col.SendMessage("EnemyJump");
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
@@ -87,7 +87,7 @@ public class ControlEnemigo : MonoBehaviour {
                 Invoke("Caida", 0.2f);
                 Destroy(gameObject, 1f);
             } else if (PlayerController.instance.estados == 2) {
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
@@ -96,7 +96,7 @@ public class ControlEnemigo : MonoBehaviour {
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true) {
                 variablemuerto = true;
                 col.SendMessage("EnemyJump");
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
                 Invoke("Caida2", 0.2f);
@@ -115,7 +115,7 @@ public class ControlEnemigo : MonoBehaviour {
         if (obj.transform.tag == "Pelota" && variablemuerto == false) {
             variablemuerto = true;
             obj.gameObject.SendMessage("EnemyJump");
-            GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             Destroy(obj.gameObject, 0.02f);
             Invoke("Invocador", 0.19f);
             anim.SetBool("Muerto", true);
@@ -137,8 +137,8 @@ public class ControlEnemigo : MonoBehaviour {
     /// The drop and the Accion tally come at 0.19 s, before the 1 s destroy.
     /// </summary>
     void Invocador() {
-        GameObject vir = Instantiate(Biblia, transform.position, Quaternion.identity) as GameObject;
-        GameObject partic = Instantiate(particulas, transform.position, Quaternion.identity) as GameObject;
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     void OnBecameVisible() {

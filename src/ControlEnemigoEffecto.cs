@@ -44,7 +44,7 @@ public class ControlEnemigoEffecto : MonoBehaviour {
         // dropping and counting again.
         if (obj.transform.tag == "Pelota" && anim.GetBool("Muerto") == false) {
             obj.gameObject.SendMessage("EnemyJump");
-            GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             Destroy(obj.gameObject, 0.02f);
             anim.SetBool("Muerto", true); 
             Invoke("Invocador", 0.19f);
@@ -57,7 +57,7 @@ public class ControlEnemigoEffecto : MonoBehaviour {
         if (col.gameObject.tag == "Player" && anim.GetBool("Muerto") == false) {
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.movement == true && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.estados == 1) {
                 col.SendMessage("EnemyJump");
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
                 Destroy(gameObject, 0.2f);
@@ -67,7 +67,7 @@ public class ControlEnemigoEffecto : MonoBehaviour {
                 Destroy(gameObject, 0.2f);
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true) {
                 col.SendMessage("EnemyJump");
-                GameObject efecto = Instantiate(EfectoAtacado, transform.position, Quaternion.identity) as GameObject;
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true); 
                 Destroy(gameObject, 0.2f);
@@ -90,8 +90,8 @@ public class ControlEnemigoEffecto : MonoBehaviour {
     }
 
     void Invocador() {
-        GameObject vir = Instantiate(Biblia, transform.position, Quaternion.identity) as GameObject;
-        GameObject partic = Instantiate(particulas, transform.position, Quaternion.identity) as GameObject;
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     void Caida() {

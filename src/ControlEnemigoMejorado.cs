@@ -88,7 +88,7 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 				&& PlayerController.instance.estados == 1) {
 
 				col.SendMessage ("EnemyJump");
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				// Drop and particles come at 0.19 s, the collider turns into a trigger at 0.2 s,
 				// and the object is destroyed at 1 s, so both delayed calls run before it goes.
 				Invoke ("Invocador", 0.19f);
@@ -105,7 +105,7 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 				variablemuerto = true;
 
 			} else if (PlayerController.instance.estados == 2) {
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				variablemuerto = true;
 				Invoke ("Invocador", 0.19f);
 				anim.SetBool ("Muerto", true);
@@ -114,7 +114,7 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 			} else if (PlayerController.instance.anim.GetBool ("AtaqueEspecial") == true) {
 				variablemuerto = true;
 				col.SendMessage ("EnemyJump");
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 
 				Invoke ("Invocador", 0.19f);
 				anim.SetBool ("Muerto", true);
@@ -145,7 +145,7 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 	void OnCollisionEnter2D(Collision2D obj){
 		if (obj.transform.tag == "Pelota" && variablemuerto == false) {
 			variablemuerto = true;
-			GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+			Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 			obj.gameObject.SendMessage ("EnemyJump");
 			// The ball is destroyed after 0.02 s, just after the EnemyJump message reaches it.
 			Destroy (obj.gameObject, 0.02f);
@@ -166,8 +166,8 @@ public class ControlEnemigoMejorado : MonoBehaviour{
 
 	void Invocador(){
 		
-		GameObject instance = Instantiate (Biblia, transform.position, Quaternion.identity) as GameObject;
-		GameObject instance2 = Instantiate (particulas, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (Biblia, transform.position, Quaternion.identity);
+		Instantiate (particulas, transform.position, Quaternion.identity);
 		SaveManager.instance.AumentadorDeAcciones (Accion);
 	}
 	void Caida(){

@@ -79,7 +79,7 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 		if (obj.transform.tag == "Pelota" && variablemuerto==false) {
 			
 			obj.gameObject.SendMessage ("EnemyJump");
-			GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+			Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 			// SendMessage to itself calls TakeDamage, which handles death when hp reaches 0.
 			SendMessage ("TakeDamage", DañoPelota);
 			Destroy (obj.gameObject);
@@ -102,7 +102,7 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 				&& PlayerController.instance.estados == 1) {
 
 				col.SendMessage ("EnemyJump");
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				// A stomp does not set variablemuerto itself; only TakeDamage does when hp hits 0.
 				gameObject.SendMessage ("TakeDamage", DañoSalto);
 			
@@ -110,7 +110,7 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 				
 
 			} else if (PlayerController.instance.estados == 2) {
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 
 				variablemuerto = true;
 				Invoke ("Invocador", 0.19f);
@@ -120,7 +120,7 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 					
 			} else if (PlayerController.instance.anim.GetBool ("AtaqueEspecial") == true) {
 				col.SendMessage ("EnemyJump");
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				SendMessage ("TakeDamage", DañoImbestida);
 
 
@@ -143,9 +143,9 @@ public class ControlEnemigoMejoradoConVida : MonoBehaviour{
 	}
 	void Invocador(){
 
-		GameObject instance = Instantiate (Biblia, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (Biblia, transform.position, Quaternion.identity);
 
-		GameObject instance2 = Instantiate (particulas, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (particulas, transform.position, Quaternion.identity);
 
 		SaveManager.instance.AumentadorDeAcciones (Accion);
 	}

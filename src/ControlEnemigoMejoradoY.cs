@@ -66,7 +66,7 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 	void OnCollisionEnter2D(Collision2D obj){
 		if (obj.transform.tag == "Pelota" && variablemuerto == false) {
 			obj.gameObject.SendMessage ("EnemyJump");
-			GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+			Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 			variablemuerto = true;
 			Destroy (obj.gameObject, 0.02f);
 			Invoke ("Invocador", 0.19f);
@@ -92,7 +92,7 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 				&& PlayerController.instance.estados == 1) {
 
 				col.SendMessage ("EnemyJump");
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				variablemuerto = true;
 				Invoke ("Invocador", 0.19f);
 				anim.SetBool ("Muerto", true);
@@ -100,7 +100,7 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 				Destroy (this.gameObject, 1f);
 
 			} else if (PlayerController.instance.estados == 2) {
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				variablemuerto = true;
 				Invoke ("Invocador", 0.19f);
 				anim.SetBool ("Muerto", true);
@@ -108,7 +108,7 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 				Destroy (this.gameObject, 1f);
 
 			} else if (PlayerController.instance.anim.GetBool ("AtaqueEspecial") == true) {
-				GameObject instance = Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (EfectoAtacado, this.gameObject.transform.position, Quaternion.identity);
 				col.SendMessage ("EnemyJump");
 				variablemuerto = true;
 				Invoke ("Invocador", 0.19f);
@@ -137,9 +137,9 @@ public class ControlEnemigoMejoradoY : MonoBehaviour{
 
 	void Invocador(){
 
-		GameObject instance = Instantiate (Biblia, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (Biblia, transform.position, Quaternion.identity);
 
-		GameObject instance2 = Instantiate (particulas, transform.position, Quaternion.identity) as GameObject;
+		Instantiate (particulas, transform.position, Quaternion.identity);
 
 		SaveManager.instance.AumentadorDeAcciones (Accion);
 	}

@@ -126,7 +126,7 @@ public class EnemigoAtaqueDistancia : MonoBehaviour {
             // The ball gets EnemyJump before it is destroyed so that the receiver still exists
             // when the message arrives.
             obj.gameObject.SendMessage("EnemyJump");
-            GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             SendMessage("TakeDamage", DañoPelota);
             Destroy(obj.gameObject);
 
@@ -136,7 +136,7 @@ public class EnemigoAtaqueDistancia : MonoBehaviour {
 
         if (col.gameObject.tag == "Player" && !variablemuerto) {
             if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true) {
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 col.SendMessage("EnemyJump");
                 SendMessage("TakeDamage", DañoImbestida);
 
@@ -153,7 +153,7 @@ public class EnemigoAtaqueDistancia : MonoBehaviour {
     }
     void Invocador() {
 
-        GameObject BibliaVida = Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(Biblia, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     /// <summary>

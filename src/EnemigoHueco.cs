@@ -46,7 +46,7 @@ public class EnemigoHueco : MonoBehaviour {
         // Once Muerto is set, nothing more touches it before it goes.
         if (col.gameObject.tag == "Pelota" && anim.GetBool("Muerto") == false) {
             col.SendMessage("EnemyJump");
-            GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             Destroy(col.gameObject);
             anim.SetBool("Muerto", true);
             Invoke("Invocador", 0.19f);
@@ -57,7 +57,7 @@ public class EnemigoHueco : MonoBehaviour {
             // A stomp needs the player above the enemy's top plus YOffset, in state 1, free to
             // move and not recovering or dead.
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false &&  PlayerController.instance.PioneroMuerto == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.movement == true && PlayerController.instance.estados == 1) {
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 col.SendMessage("EnemyJump");
                 col.SendMessage("Imbestida", EnergiaGanable);
                 Invoke("Invocador", 0.19f);
@@ -65,12 +65,12 @@ public class EnemigoHueco : MonoBehaviour {
                 Destroy(this.gameObject, 0.2f);
 
             }else if (PlayerController.instance.estados == 2) {
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true);
                 Destroy(this.gameObject, 0.2f);
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true) {
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 col.SendMessage("EnemyJump");
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true);
@@ -89,7 +89,7 @@ public class EnemigoHueco : MonoBehaviour {
     /// the 0.2 s destroy.
     /// </summary>
     void Invocador() {
-        GameObject BibliaVida = Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(Biblia, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
 }

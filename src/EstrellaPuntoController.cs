@@ -10,7 +10,7 @@ public class EstrellaPuntoController : MonoBehaviour {
 
         // A dead player cannot collect stars.
         if (col.gameObject.tag == "Player" && PlayerController.instance.PioneroMuerto == false) {
-            GameObject destruidoStar = Instantiate(Destruido, transform.position, Quaternion.identity);
+            Instantiate(Destruido, transform.position, Quaternion.identity);
             Canvas.instance.PuntosParaEstrella++;
             Canvas.instance.PuntosParaEstrellaDeVictoria++;
             Canvas.instance.ActivadordeAnimacionBarraEstrellas();

@@ -12,11 +12,11 @@ public class Fuego : MonoBehaviour {
             if (PlayerController.instance.estados == 2 && SePodraDestruir) {
 
 
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Destroy(this.gameObject, 0.2f);
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == true && SePodraDestruir) {
                 col.SendMessage("EnemyJump");
-                GameObject instance = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 Destroy(this.gameObject, 0.2f);
 
             } else if (PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.PioneroMuerto == false &&  PlayerController.instance.Recuperandose == false && PlayerController.instance.movement == true && PlayerController.instance.estados == 1) {

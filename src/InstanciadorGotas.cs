@@ -16,7 +16,7 @@ public class InstanciadorGotas : MonoBehaviour {
 	public void Instanciar(){
 		if (Time.timeScale == 1) {
 			posicionX = Random.Range (-ancho, ancho);
-			GameObject gota = Instantiate (gotas, transform.position, Quaternion.identity)as GameObject;
+			GameObject gota = Instantiate (gotas, transform.position, Quaternion.identity);
 			gota.transform.position += new Vector3 (posicionX, 8, 0);
 			Invoke ("Instanciar", Random.Range (min, max));
 		}

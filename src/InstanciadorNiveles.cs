@@ -28,8 +28,8 @@ public class InstanciadorNiveles : MonoBehaviour {
             GameObject gb = Instantiate(Resources.Load("JugadorMorena"), transform.position, Quaternion.identity) as GameObject;
             gb.transform.position += new Vector3(0f, 0f, 0f);
         }
-        GameObject canvas = Instantiate(Resources.Load("Canvas"), transform.position, Quaternion.identity) as GameObject;
-       GameObject eventSystem = Instantiate(Resources.Load("EventSystem"), transform.position, Quaternion.identity) as GameObject;
+        Instantiate(Resources.Load("Canvas"), transform.position, Quaternion.identity);
+       Instantiate(Resources.Load("EventSystem"), transform.position, Quaternion.identity);
 
 
     }

@@ -143,7 +143,7 @@ public class NuevoEnemigo : MonoBehaviour
         {
             variablemuerto = true;
             _Collision.gameObject.SendMessage("EnemyJump");
-            GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             // The short delay lets EnemyJump run on the ball before it is destroyed.
             Destroy(_Collision.gameObject, 0.02f);
             // Order matters: the drop is spawned at 0.19 s, the body falls at 0.2 s and the object
@@ -164,7 +164,7 @@ public class NuevoEnemigo : MonoBehaviour
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.movement == true && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.estados == 1)
             {
                 col.SendMessage("EnemyJump");
-                GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 variablemuerto = true;
                 Invoke("Invocador", 0.19f);
                 anim.SetBool("Muerto", true);
@@ -176,7 +176,7 @@ public class NuevoEnemigo : MonoBehaviour
                 // In state 2 any contact kills the enemy, from any direction.
                 if (PlayerController.instance.estados == 2)
                 {
-                    GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                    Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                     variablemuerto = true;
                     Invoke("Invocador", 0.19f);
                     anim.SetBool("Muerto", true);
@@ -190,7 +190,7 @@ public class NuevoEnemigo : MonoBehaviour
                     {
                         variablemuerto = true;
                         col.SendMessage("EnemyJump");
-                        GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                        Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                         Invoke("Invocador", 0.19f);
                         anim.SetBool("Muerto", true);
                         Invoke("Caida", 0.2f);
@@ -222,8 +222,8 @@ public class NuevoEnemigo : MonoBehaviour
     }
     void Invocador()
     {
-        GameObject dsds = Instantiate(Biblia, transform.position, Quaternion.identity);
-        GameObject GoGo = Instantiate(particulas, transform.position, Quaternion.identity);
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         // Credits the Accion count to saved progress once per death.
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }

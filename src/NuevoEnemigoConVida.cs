@@ -153,7 +153,7 @@ public class NuevoEnemigoConVida : MonoBehaviour
         {
             // A ball deals DañoPelota and is destroyed at once, with no delay.
             _Collision.gameObject.SendMessage("EnemyJump");
-            GameObject GoGo2 = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+            Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
             // SendMessage reaches TakeDamage on this same object.
             SendMessage("TakeDamage", DañoPelota);
             Destroy(_Collision.gameObject);
@@ -168,7 +168,7 @@ public class NuevoEnemigoConVida : MonoBehaviour
             if (transform.position.y + YOffset < col.transform.position.y && PlayerController.instance.movement == true && PlayerController.instance.PioneroMuerto == false && PlayerController.instance.anim.GetBool("AtaqueEspecial") == false && PlayerController.instance.Recuperandose == false && PlayerController.instance.estados == 1)
             {
                 col.SendMessage("EnemyJump");
-                GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                 SendMessage("TakeDamage", DañoSalto);
             }
             else
@@ -176,7 +176,7 @@ public class NuevoEnemigoConVida : MonoBehaviour
                 // State 2 skips hp and kills directly.
                 if (PlayerController.instance.estados == 2)
                 {
-                    GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                    Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                     variablemuerto = true;
                     Invoke("Invocador", 0.19f);
                     anim.SetBool("Muerto", true);
@@ -188,7 +188,7 @@ public class NuevoEnemigoConVida : MonoBehaviour
                     if (PlayerController.instance.anim.GetBool("AtaqueEspecial"))
                     {
                         col.SendMessage("EnemyJump");
-                        GameObject GoGo = Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
+                        Instantiate(EfectoAtacado, transform.position, Quaternion.identity);
                         SendMessage("TakeDamage", DañoImbestida);
                     }
                 }
@@ -217,8 +217,8 @@ public class NuevoEnemigoConVida : MonoBehaviour
     }
     void Invocador()
     {
-        GameObject dsds = Instantiate(Biblia, transform.position, Quaternion.identity);
-        GameObject GoGo = Instantiate(particulas, transform.position, Quaternion.identity);
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     /// <summary>

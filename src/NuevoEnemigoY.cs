@@ -194,8 +194,8 @@ public class NuevoEnemigoY : MonoBehaviour
     }
     void Invocador()
     {
-        GameObject dsds = Instantiate(Biblia, transform.position, Quaternion.identity);
-        GameObject GoGo = Instantiate(particulas, transform.position, Quaternion.identity);
+        Instantiate(Biblia, transform.position, Quaternion.identity);
+        Instantiate(particulas, transform.position, Quaternion.identity);
         SaveManager.instance.AumentadorDeAcciones(Accion);
     }
     void Caida()

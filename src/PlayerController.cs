@@ -455,7 +455,6 @@ public class PlayerController : MonoBehaviour
     public void EnemyJump()
     {
         jump = true;
-        jump = true;
         AudioManager.instance.FuncionDañoAEnemigo(0);
     }
     /// <summary>
@@ -499,11 +498,9 @@ public class PlayerController : MonoBehaviour
     public void EnemyKnockBack(float enemyPosX)
     {
         jump = true;
-        jump = true;
         float side = Mathf.Sign(enemyPosX - transform.position.x);
         rb2d.AddForce(Vector2.left * side * jumpPower, ForceMode2D.Impulse);
-        Color alpha = new Color(1f, 0f, 0f);
-        spr.color = alpha;
+        spr.color = new Color(1f, 0f, 0f);
         AudioManager.instance.FuncionDañoAPersonaje();
         movement = false;
         // Input comes back after 0.7 s, while the Golpeado blink runs about 2 s with Recuperandose
@@ -526,8 +523,7 @@ public class PlayerController : MonoBehaviour
     {
 
 
-        Color alpha = new Color(0.0588235f, 1f, 0.0f);
-        spr.color = alpha;
+        spr.color = new Color(0.0588235f, 1f, 0.0f);
         AudioManager.instance.FuncionDañoAPersonaje();
 
 

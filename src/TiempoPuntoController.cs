@@ -24,7 +24,7 @@ public class TiempoPuntoController : MonoBehaviour
             if (!PlayerController.instance.PioneroMuerto)
             {
                 //Creamos el efecto de destruccion
-                GameObject Objeto = Instantiate(Destruido, transform.position, Quaternion.identity);
+                Instantiate(Destruido, transform.position, Quaternion.identity);
                 //Activamos la animacion del tiempo
                 Canvas.instance.ActivadordeAnimacionTiempo();
                 //Aumentamos el tiempo
