@@ -60,22 +60,22 @@ public class AudioManager : MonoBehaviour
 	/// These hold the volumes captured in Start. FuncionBajarVolumenAccionesJugador(false) uses
 	/// them to restore the player-action sources.
 	/// </summary>
-	float  variable,
-			variable2,
-			variable3,
-			variable4,
-			variable5,
-			variable6,
-			variable7,
-			variable8,
-			variable9,
-			variable10,
-			variable11,
-			variable12,
-			variable13,
-			variable14,
-			variable15,
-			variable16;
+	float  volumenDañoAPersonajeVeneno,
+			volumenFinalizamiento,
+			volumenSalto,
+			volumenDañoAPersonaje,
+			volumenDañoAEnemigo,
+			volumenAtaqueEspecial,
+			volumenAtaquePelota,
+			volumenVozAlAtacar,
+			volumenVozAlImpactarPelota,
+			volumenLecturaDeBiblia,
+			volumenVozTrampolin,
+			volumenDialogos,
+			volumenUnodos,
+			volumenGanarOPerder,
+			volumenCaida,
+			volumenLluvia;
 
 	int varialbeSalto;
 
@@ -110,22 +110,22 @@ public class AudioManager : MonoBehaviour
 	{
 		// Volumes are read once here. Zeroing them before Start runs would make 0 the value that
 		// gets restored later.
-		variable = DañoAPersonajeVeneno.volume;
-		variable2 = Finalizamiento.volume;
-		variable3 = Salto.volume;
-		variable4 = DañoAPersonaje.volume;
-		variable5 = DañoAEnemigo.volume;
-		variable6 = AtaqueEspecial.volume;
-		variable7 = AtaquePelota.volume;
-		variable8 = VozAlAtacar.volume;
-		variable9 = VozAlImpactarPelota.volume;
-		variable10 = LecturaDeBiblia.volume;
-		variable11 = VozTrampolin.volume;
-		variable12 = Dialogos.volume;
-		variable13 = unodos.volume;
-		variable14 = GanarOPerder.volume;
-		variable15 = Caida.volume;
-		variable16 = Lluvia.volume;
+		volumenDañoAPersonajeVeneno = DañoAPersonajeVeneno.volume;
+		volumenFinalizamiento = Finalizamiento.volume;
+		volumenSalto = Salto.volume;
+		volumenDañoAPersonaje = DañoAPersonaje.volume;
+		volumenDañoAEnemigo = DañoAEnemigo.volume;
+		volumenAtaqueEspecial = AtaqueEspecial.volume;
+		volumenAtaquePelota = AtaquePelota.volume;
+		volumenVozAlAtacar = VozAlAtacar.volume;
+		volumenVozAlImpactarPelota = VozAlImpactarPelota.volume;
+		volumenLecturaDeBiblia = LecturaDeBiblia.volume;
+		volumenVozTrampolin = VozTrampolin.volume;
+		volumenDialogos = Dialogos.volume;
+		volumenUnodos = unodos.volume;
+		volumenGanarOPerder = GanarOPerder.volume;
+		volumenCaida = Caida.volume;
+		volumenLluvia = Lluvia.volume;
 	}
 	void Update()
 	{
@@ -246,12 +246,12 @@ public class AudioManager : MonoBehaviour
 		Finalizamiento.Play();
 	}
 	/// <summary>
-	/// variable indexes ListaDeSeleccionPersonaje and must be in range. The character voice and
+	/// personaje indexes ListaDeSeleccionPersonaje and must be in range. The character voice and
 	/// ListaDeSonidos[0] play together on separate sources.
 	/// </summary>
-	public void SonidoEleccion(int variable)
+	public void SonidoEleccion(int personaje)
 	{
-		SeleccionPersonaje.clip = ListaDeSeleccionPersonaje[variable];
+		SeleccionPersonaje.clip = ListaDeSeleccionPersonaje[personaje];
 		SeleccionPersonaje.Play();
 		Sonidos.clip = ListaDeSonidos[0];
 		Sonidos.Play();
@@ -400,9 +400,9 @@ public class AudioManager : MonoBehaviour
 	/// </summary>
 	public void FuncionDañoAPersonaje()
 	{
-		int variable = SaveManager.instance.state.PersonajeElegido;
+		int personaje = SaveManager.instance.state.PersonajeElegido;
 		int randomdañoPersonaje = UnityEngine.Random.Range(0, 2);
-		if (variable == 0 || variable == 1)
+		if (personaje == 0 || personaje == 1)
 		{
 			DañoAPersonaje.clip = ListaDeDañosAPersonaje[randomdañoPersonaje];
 			DañoAPersonaje.Play();
@@ -436,10 +436,10 @@ public class AudioManager : MonoBehaviour
 	public void FuncionDañoAEnemigo(int dato)
 	{
 		int randomdañoaenemigo = UnityEngine.Random.Range(0, 2);
-		int variable = SaveManager.instance.state.PersonajeElegido;
+		int personaje = SaveManager.instance.state.PersonajeElegido;
 		DañoAEnemigo.clip = ListaDeDañoAEnemigo[dato];
 		DañoAEnemigo.Play();
-		if (variable == 0)
+		if (personaje == 0)
 		{
 			if (dato == 0)
 			{
@@ -453,7 +453,7 @@ public class AudioManager : MonoBehaviour
 			}
 
 		}
-		else if (variable == 1)
+		else if (personaje == 1)
 		{	//Es zoneycos
 			// Integer Range(2, 4) yields 2 or 3.
 			int zoneycosrandom = UnityEngine.Random.Range(2, 4);
@@ -469,7 +469,7 @@ public class AudioManager : MonoBehaviour
 			}
 
 		}
-		else if (variable == 3)
+		else if (personaje == 3)
 		{
 			if (dato == 0)
 			{
@@ -482,7 +482,7 @@ public class AudioManager : MonoBehaviour
 				VozAlImpactarPelota.Play();
 			}
 		}
-		else if (variable == 2)
+		else if (personaje == 2)
 		{
 			if (dato == 0)
 			{
@@ -542,20 +542,20 @@ public class AudioManager : MonoBehaviour
 		}
 		else
 		{
-			DañoAPersonajeVeneno.volume = variable;
-			Finalizamiento.volume = variable2;
-			Salto.volume = variable3;
-			DañoAPersonaje.volume = variable4;
-			DañoAEnemigo.volume = variable5;
-			AtaquePelota.volume = variable7;
-			AtaqueEspecial.volume = variable6;
-			VozAlAtacar.volume = variable8;
-			VozAlImpactarPelota.volume = variable9;
-			LecturaDeBiblia.volume = variable10;
-			VozTrampolin.volume = variable11;
-			Dialogos.volume = variable12;
-			unodos.volume = variable13;
-			GanarOPerder.volume = variable14;
+			DañoAPersonajeVeneno.volume = volumenDañoAPersonajeVeneno;
+			Finalizamiento.volume = volumenFinalizamiento;
+			Salto.volume = volumenSalto;
+			DañoAPersonaje.volume = volumenDañoAPersonaje;
+			DañoAEnemigo.volume = volumenDañoAEnemigo;
+			AtaquePelota.volume = volumenAtaquePelota;
+			AtaqueEspecial.volume = volumenAtaqueEspecial;
+			VozAlAtacar.volume = volumenVozAlAtacar;
+			VozAlImpactarPelota.volume = volumenVozAlImpactarPelota;
+			LecturaDeBiblia.volume = volumenLecturaDeBiblia;
+			VozTrampolin.volume = volumenVozTrampolin;
+			Dialogos.volume = volumenDialogos;
+			unodos.volume = volumenUnodos;
+			GanarOPerder.volume = volumenGanarOPerder;
 		}
 	}
 	/// <summary>
@@ -564,8 +564,8 @@ public class AudioManager : MonoBehaviour
 	/// </summary>
 	public void FuncionGenero()
 	{
-		int variable = SaveManager.instance.state.PersonajeElegido;
-		if (variable == 0 || variable == 1)
+		int personaje = SaveManager.instance.state.PersonajeElegido;
+		if (personaje == 0 || personaje == 1)
 		{
 			Salto.pitch = 1f;
 			DañoAPersonaje.pitch = 1f;
@@ -593,9 +593,9 @@ public class AudioManager : MonoBehaviour
 	/// <summary>
 	/// false stops the reading even in the middle of the clip.
 	/// </summary>
-	public void FuncionLecturaBiblia(bool variableboleana)
+	public void FuncionLecturaBiblia(bool reproducir)
 	{
-		if (variableboleana)
+		if (reproducir)
 		{
 			LecturaDeBiblia.clip = ListaVozAlLeerLaBiblia;
 			LecturaDeBiblia.Play();
@@ -606,9 +606,9 @@ public class AudioManager : MonoBehaviour
 		}
 
 	}
-	public void FuncionUnoDos(bool variableboleana)
+	public void FuncionUnoDos(bool reproducir)
 	{
-		if (variableboleana)
+		if (reproducir)
 		{
 			unodos.clip = Sonidounodos;
 			unodos.Play();
@@ -619,11 +619,11 @@ public class AudioManager : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// variablefuncion must be a valid index into ListaDeDialogos.
+	/// dialogo must be a valid index into ListaDeDialogos.
 	/// </summary>
-	public void FuncionDialogos(int variablefuncion)
+	public void FuncionDialogos(int dialogo)
 	{
-		Dialogos.clip = ListaDeDialogos[variablefuncion];
+		Dialogos.clip = ListaDeDialogos[dialogo];
 		Dialogos.Play();
 	}
 	public void FuncionSaltoTrampolin()
@@ -631,9 +631,9 @@ public class AudioManager : MonoBehaviour
 		VozTrampolin.clip = ListaVozTrampolin;
 		VozTrampolin.Play();
 	}
-	public void FuncionGanarOperder(int variablefuncion)
+	public void FuncionGanarOperder(int clip)
 	{
-		GanarOPerder.clip = ListaGanarOPerder[variablefuncion];
+		GanarOPerder.clip = ListaGanarOPerder[clip];
 		GanarOPerder.Play();
 	}
 

@@ -194,7 +194,7 @@ public class CanvasMenu : MonoBehaviour
           
             // Gold is refreshed every idle frame, so changes made by SaveManager elsewhere show up
             // without an explicit call.
-            UptadeGoldText();
+            UpdateGoldText();
 
             // Both reward buttons stay disabled unless ads are initialized and a "rewardedVideo"
             // placement is ready. Initialization is retried each idle frame until it succeeds.
@@ -366,15 +366,15 @@ public class CanvasMenu : MonoBehaviour
 
     }
 
-    public void CompradorDeCatira(bool currentIndex)
+    public void CompradorDeCatira(bool comprado)
     {
         // Character purchases charge 500 gold right here, before SaveManager records the purchase.
         // This differs from upgrades and star packs, where SaveManager is given the cost.
         if(SaveManager.instance.state.gold>=500)
         {
             SaveManager.instance.state.gold -= 500;
-            UptadeGoldText();
-            SaveManager.instance.CompradorCatira(currentIndex);
+            UpdateGoldText();
+            SaveManager.instance.CompradorCatira(comprado);
         }
         else
         {
@@ -382,13 +382,13 @@ public class CanvasMenu : MonoBehaviour
         }
     }
 
-    public void CompradorDeNegrito(bool currentIndex)
+    public void CompradorDeNegrito(bool comprado)
     {
         if (SaveManager.instance.state.gold >= 500)
         {
             SaveManager.instance.state.gold -= 500;
-            UptadeGoldText();
-            SaveManager.instance.CompradorNegrito(currentIndex);
+            UpdateGoldText();
+            SaveManager.instance.CompradorNegrito(comprado);
         }
         else
         {
@@ -396,13 +396,13 @@ public class CanvasMenu : MonoBehaviour
         }
     }
 
-    public void CompradorDeMorena(bool currentIndex)
+    public void CompradorDeMorena(bool comprado)
     {
         if (SaveManager.instance.state.gold >= 500)
         {
             SaveManager.instance.state.gold -= 500;
-            UptadeGoldText();
-            SaveManager.instance.CompradorMorena(currentIndex);
+            UpdateGoldText();
+            SaveManager.instance.CompradorMorena(comprado);
         }
         else
         {
@@ -411,7 +411,7 @@ public class CanvasMenu : MonoBehaviour
     }
 
     //MENU TIENDA
-    void UptadeGoldText()
+    void UpdateGoldText()
 
     {
         goldText.text = "" + SaveManager.instance.state.gold;
@@ -1234,21 +1234,19 @@ public class CanvasMenu : MonoBehaviour
     /// </summary>
     public void FuncionProcesoComprarNivelJugador()
     {
-        // This holds the character level, not minutes.
-        var minutos = NivelDeMiPersonaje;
 
         if (SaveManager.instance.state.PersonajeElegido == 0)
         {
             if (NivelDeMiPersonaje == 1)
             {
-                MostradorNivel.text = ""+minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 // This is the same cost index as in FuncionMejorarJugador: level n displays
                 // CostoDeNivelDePersonajes[n-1].
                 CostoNivel.text = ""+SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje-1];
 
               
 
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
                 CostoNivel.GetComponentInChildren<Image>().enabled = true;
                 CostoDeMejora.text = "Costo de Mejora";
@@ -1256,7 +1254,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 2)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                
                
@@ -1267,7 +1265,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 3)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
               
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1277,7 +1275,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 4)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1287,7 +1285,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 5)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1297,7 +1295,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 6)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1308,7 +1306,7 @@ public class CanvasMenu : MonoBehaviour
             else if (NivelDeMiPersonaje == 7)
             {
                 
-                    MostradorNivel.text = "" + minutos;
+                    MostradorNivel.text = "" + NivelDeMiPersonaje;
                 // The cost icons are disabled at the top level and re-enabled at every other
                 // level, because this panel is reused for each character.
                 CostoNivel.GetComponentInParent<Image>().enabled = false;
@@ -1325,7 +1323,7 @@ public class CanvasMenu : MonoBehaviour
         {
             if (NivelDeMiPersonaje == 1)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1335,7 +1333,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 2)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1345,7 +1343,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 3)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1355,7 +1353,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 4)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1365,7 +1363,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 5)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1375,7 +1373,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 6)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1385,7 +1383,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.GetComponentInParent<Image>().enabled = false;
                 CostoNivel.GetComponentInChildren<Image>().enabled = false;
                 CostoNivel.text = "";
@@ -1398,7 +1396,7 @@ public class CanvasMenu : MonoBehaviour
         {
             if (NivelDeMiPersonaje == 1)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1408,7 +1406,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 2)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1418,7 +1416,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 3)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1428,7 +1426,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 4)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1438,7 +1436,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 5)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1448,7 +1446,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 6)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1458,7 +1456,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.GetComponentInParent<Image>().enabled = false;
                 CostoNivel.GetComponentInChildren<Image>().enabled = false;
                 CostoNivel.text = "";
@@ -1471,7 +1469,7 @@ public class CanvasMenu : MonoBehaviour
         {
             if (NivelDeMiPersonaje == 1)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1481,7 +1479,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 2)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1491,7 +1489,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 3)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1501,7 +1499,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 4)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1511,7 +1509,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 5)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
                 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1521,7 +1519,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 6)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.text = "" + SaveManager.instance.state.CostoDeNivelDePersonajes[NivelDeMiPersonaje - 1];
 
                 CostoNivel.GetComponentInParent<Image>().enabled = true;
@@ -1531,7 +1529,7 @@ public class CanvasMenu : MonoBehaviour
             }
             else if (NivelDeMiPersonaje == 7)
             {
-                MostradorNivel.text = "" + minutos;
+                MostradorNivel.text = "" + NivelDeMiPersonaje;
                 CostoNivel.GetComponentInParent<Image>().enabled = false;
                 CostoNivel.GetComponentInChildren<Image>().enabled = false;
                 CostoNivel.text = "";
@@ -1675,9 +1673,9 @@ public class CanvasMenu : MonoBehaviour
     }
 
     //FUNCION DEL SONIDO
-    public void SonidoEleccion(int variable)
+    public void SonidoEleccion(int personaje)
     {
-        AudioManager.instance.SonidoEleccion(variable);
+        AudioManager.instance.SonidoEleccion(personaje);
     }
 
     public void OpcionesMusica()

@@ -13,10 +13,10 @@ public static class Helper
         return writer.ToString();
     }
 
-    public static T Deserialize<T>(this string toDesearilize)
+    public static T Deserialize<T>(this string toDeserialize)
     {
         XmlSerializer xml = new XmlSerializer(typeof(T));
-        StringReader reader = new StringReader(toDesearilize);
+        StringReader reader = new StringReader(toDeserialize);
         // DTD is prohibited and no resolver is set, so input cannot pull in external entities.
         XmlReaderSettings settings = new XmlReaderSettings();
         settings.DtdProcessing = DtdProcessing.Prohibit;

@@ -39,10 +39,10 @@ public class LevelLoander : MonoBehaviour
             variable = SaveManager.instance.ADondeDeboir;
         }
 
-        StartCoroutine(LoadAsynsChronuosly(variable));
+        StartCoroutine(LoadAsynchronously(variable));
 
     }
-    IEnumerator LoadAsynsChronuosly(int sceneIndex)
+    IEnumerator LoadAsynchronously(int sceneIndex)
     {
         AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
         loadingScreen.SetActive(true);
@@ -55,20 +55,20 @@ public class LevelLoander : MonoBehaviour
             progreso = progress * 100f;
 
             // Splits the 0–100 value so 57 shows "57%", and 100 gives 1 and 0, which shows "100%".
-            int minutes = (int)progreso / 100;
-            int seconds = (int)progreso % 100;
+            int centenas = (int)progreso / 100;
+            int resto = (int)progreso % 100;
 
-            if (minutes < 1 && seconds < 10)
+            if (centenas < 1 && resto < 10)
             {
-                text.text = seconds.ToString("0") + "%";
+                text.text = resto.ToString("0") + "%";
             }
-            else if (minutes < 1 && seconds > 9)
+            else if (centenas < 1 && resto > 9)
             {
-                text.text = seconds.ToString("00") + "%";
+                text.text = resto.ToString("00") + "%";
             }
             else
             {
-                text.text = minutes.ToString(string.Empty) + string.Empty + seconds.ToString("00") + "%";
+                text.text = centenas.ToString(string.Empty) + string.Empty + resto.ToString("00") + "%";
                 // At 100% the percentage is hidden one second later and Preparandonos is shown.
                 Invoke("funcionDisimular", 1);
             }

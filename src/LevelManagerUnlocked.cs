@@ -37,33 +37,33 @@ public class LevelManagerUnlocked : MonoBehaviour
         }
 
         // EstrellasPorNiveles must have an entry at index Level.
-        int A = SaveManager.instance.state.EstrellasPorNiveles[Level];
+        int estrellas = SaveManager.instance.state.EstrellasPorNiveles[Level];
 
         if (Image.enabled == false)//no mostrar las estrellas en el mapa si el nivel esta bloqueado
         {
             // Ratings outside 0–3 leave every star object as it was set in the scene.
-            if (A == 3)
+            if (estrellas == 3)
             {
                 Estrella3.SetActive(true);
                 Estrella2.SetActive(false);
                 Estrella1.SetActive(false);
                 Estrella0.SetActive(false);
             }
-            if (A == 2)
+            if (estrellas == 2)
             {
                 Estrella2.SetActive(true);
                 Estrella1.SetActive(false);
                 Estrella3.SetActive(false);
                 Estrella0.SetActive(false);
             }
-            if (A == 1)
+            if (estrellas == 1)
             {
                 Estrella1.SetActive(true);
                 Estrella3.SetActive(false);
                 Estrella2.SetActive(false);
                 Estrella0.SetActive(false);
             }
-            if (A == 0)
+            if (estrellas == 0)
             {
                 Estrella0.SetActive(true);
                 Estrella1.SetActive(false);

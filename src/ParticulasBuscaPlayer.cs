@@ -10,19 +10,19 @@ public class ParticulasBuscaPlayer : MonoBehaviour
     private GameObject player;
     public float velocidad = 8f;
     public float EnergiaGanable = 100f;
-    private Vector3 initialPosition;
+    private Vector3 objetivo;
     // Start is called before the first frame update
     void Start()
     {
         ConfiguradorInterfaz();
         player = GameObject.FindWithTag("Player");
-        initialPosition = player.transform.position;
+        objetivo = player.transform.position;
     }
 
     // Update is called once per frame
     void Update()
     {
-        initialPosition = player.transform.position;
+        objetivo = player.transform.position;
 
         // If the player's impulse is already full the particle is dropped with no gain.
         if(PlayerController.instance.Impulso == PlayerController.instance.MaxImpulso)
@@ -34,7 +34,7 @@ public class ParticulasBuscaPlayer : MonoBehaviour
             float step = velocidad * Time.deltaTime;
             // MoveTowards reaches the target exactly, so the equality check succeeds; e.g. at
             // speed 8 and 60 fps it moves about 0.13 units per frame.
-            transform.position = Vector3.MoveTowards(transform.position, initialPosition, step);
+            transform.position = Vector3.MoveTowards(transform.position, objetivo, step);
             if (transform.position == player.transform.position)
             {
                 player.SendMessage("Imbestida", EnergiaGanable);

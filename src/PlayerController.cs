@@ -565,16 +565,16 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// Adds charge and clamps it at MaxImpulso; with MaxImpulso 100, 60 then 60 gives 100, not 120.
     /// </summary>
-    public void Imbestida(float flotante)
+    public void Imbestida(float energia)
     {
         if (Impulso < MaxImpulso)
         {
 
-            Impulso += flotante;
+            Impulso += energia;
 
             // The energy bar takes the negative amount, the opposite sign of what Disminuidor
             // sends when spending.
-            Canvas.instance.TakeEnergia(-flotante);
+            Canvas.instance.TakeEnergia(-energia);
             Canvas.instance.BotonAtaque2.GetComponent<Image>().enabled = false;
             AcomodadordeFlechas();
             Particulas.SetActive(false);
@@ -618,19 +618,19 @@ public class PlayerController : MonoBehaviour
         }
 
     }
-    public void ActivadorDeCoroutine(bool variabledefuncion, int variableDeFuncion2)
+    public void ActivadorDeCoroutine(bool acercar, int grados)
     { 
        
 
 
-     if (variabledefuncion)
+     if (acercar)
         {
             
-            StartCoroutine(AcercamientoCamara(variableDeFuncion2));
+            StartCoroutine(AcercamientoCamara(grados));
         }
         else
         {
-            StartCoroutine(AlejamientoCamara(variableDeFuncion2));
+            StartCoroutine(AlejamientoCamara(grados));
         }
 
     }
@@ -640,10 +640,10 @@ public class PlayerController : MonoBehaviour
     /// Each step changes the field of view by 1 every 0.01 s, so a value of 20 moves the view by 20
     /// degrees over about 0.2 s.
     /// </summary>
-    public IEnumerator AcercamientoCamara(int variabledefuncion)
+    public IEnumerator AcercamientoCamara(int grados)
     {
         StopCoroutine(AlejamientoCamara(0));
-        for (int i = 0; i < variabledefuncion; i++)
+        for (int i = 0; i < grados; i++)
         {
             yield return new WaitForSeconds(0.01f);
             camara2.fieldOfView--;
@@ -652,10 +652,10 @@ public class PlayerController : MonoBehaviour
 
 
     }
-    public IEnumerator AlejamientoCamara(int variabledefuncion)
+    public IEnumerator AlejamientoCamara(int grados)
     {
         StopCoroutine(AcercamientoCamara(0));
-        for (int i = 0; i < variabledefuncion; i++)
+        for (int i = 0; i < grados; i++)
         {
             yield return new WaitForSeconds(0.01f);
             camara2.fieldOfView++;
@@ -981,26 +981,26 @@ public class PlayerController : MonoBehaviour
     /// Locks the hero for a scripted action; FinAccionadorInteractividad unlocks after 4 s whatever
     /// the action was.
     /// </summary>
-    public void AccionadorInteractividad(string Variable)
+    public void AccionadorInteractividad(string animacion)
     {
 
         rb2d.isKinematic = true;
         movement = false;
         rb2d.velocity = Vector2.zero;
         Canvas.instance.ManoClick.SetActive(false);
-        if (Variable == "Predicar")
+        if (animacion == "Predicar")
         {
             var dialogopredica = Instantiate(DialogoPredica, transform.position, Quaternion.identity);
             dialogopredica.transform.position += new Vector3(SeñaladorX, SeñaladorY, 0);
-            anim.SetBool(Variable, true);
+            anim.SetBool(animacion, true);
         }
-        else if (Variable == "Semaforo")
+        else if (animacion == "Semaforo")
         {
-            anim.SetBool(Variable, true);
+            anim.SetBool(animacion, true);
         }
-        else if (Variable == "Agua")
+        else if (animacion == "Agua")
         {
-            anim.SetBool(Variable, true);
+            anim.SetBool(animacion, true);
         }
         Invoke("FinAccionadorInteractividad", 4);
     }
@@ -1080,10 +1080,10 @@ public class PlayerController : MonoBehaviour
             FlechaDeAlcance12.SetActive(false);
         }
     }
-    public void FuncionDeGuardadoDePosicion(Vector2 datos)
+    public void FuncionDeGuardadoDePosicion(Vector2 posicion)
     {
 
-        posicionGuardado = datos;
+        posicionGuardado = posicion;
 
     }
     /// <summary>

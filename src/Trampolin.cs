@@ -19,10 +19,10 @@ public class Trampolin : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")
         {
-            float a = 0;
+            float offset = 0;
             // Bounce only when the player's position is higher than the trampoline's, so contacts
             // from the side or from below do nothing.
-            if (transform.position.y + a < col.transform.position.y)
+            if (transform.position.y + offset < col.transform.position.y)
                 if (!PlayerController.instance.PioneroMuerto)
                 {
                     // SendMessage needs a JumpTrampolin method on the player, or Unity logs an

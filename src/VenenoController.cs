@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class VenenoController : MonoBehaviour
 {
-    private Vector3 initialPosition;
+    private Vector3 objetivo;
     public float velocidad = 1.0f;
     public float Daño = 15f;
 
@@ -16,7 +16,7 @@ public class VenenoController : MonoBehaviour
 
         player = GameObject.FindWithTag("Player");// defnimos al objeto jugador
         //inicializamos la posición del objeto enviado y guardamos la variable
-        initialPosition = player.transform.position;
+        objetivo = player.transform.position;
         anim = GetComponent<Animator>();
 
         AudioManager.instance.FuncionVeneno();
@@ -28,11 +28,11 @@ public class VenenoController : MonoBehaviour
         //Asi setteamos 
         float velocidadx = velocidad * Time.deltaTime;
         //la velocidad del veneno
-        transform.position = Vector3.MoveTowards(transform.position, initialPosition, velocidadx);
+        transform.position = Vector3.MoveTowards(transform.position, objetivo, velocidadx);
             
         // MoveTowards lands exactly on the target, so this check does become true. From then on
         // Destruido is set every frame.
-        if (transform.position == initialPosition)
+        if (transform.position == objetivo)
         {
             anim.SetBool("Destruido", true);
             
@@ -63,13 +63,13 @@ public class VenenoController : MonoBehaviour
             col.SendMessage("DañoRecibido", Daño);
             // Setting the target to the current position stops further movement while the break
             // animation plays.
-            initialPosition = transform.position;
+            objetivo = transform.position;
             anim.SetBool("Destruido", true);
 
         }
         else if (col.gameObject.tag == "Player" && (PlayerController.instance.anim.GetBool("AtaqueEspecial") || PlayerController.instance.Recuperandose))
         {   //En caso que si este utilizando el ataque especial o se este recuperando, este objeto se destruye.
-            initialPosition = transform.position;
+            objetivo = transform.position;
             anim.SetBool("Destruido", true);
         }
     }
