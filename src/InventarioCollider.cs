@@ -11,9 +11,9 @@ public class InventarioCollider : MonoBehaviour
         {
             if (GetComponent<InventarioObjetoRecogible>() != null)
             {
-                InventarioObjetoRecogible variable = GetComponent<InventarioObjetoRecogible>();
+                InventarioObjetoRecogible recogible = GetComponent<InventarioObjetoRecogible>();
                 // The id, amount and name all come from the pickup's own entry.
-                InventarioManager.instance.AgregarAlgoAlgoAlInventario(variable.id, variable.cantidad, InventarioManager.instance.baseDatos.baseDatos[variable.id].name);
+                InventarioManager.instance.AgregarAlgoAlInventario(recogible.id, recogible.cantidad, InventarioManager.instance.baseDatos.baseDatos[recogible.id].name);
                 PlayerController.instance.agarrar();
                 Destroy(gameObject);
             }

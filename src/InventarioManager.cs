@@ -21,7 +21,7 @@ public class InventarioManager : MonoBehaviour
     /// <summary>
     /// Adds cantidad to the entry with this name, or appends a new entry.
     /// </summary>
-    public void AgregarAlgoAlgoAlInventario(int id, int cantidad, string name)
+    public void AgregarAlgoAlInventario(int id, int cantidad, string name)
     {
         InventarioObjeto objeto = inventario.Find(x => x.name == name);
         if (objeto == null)

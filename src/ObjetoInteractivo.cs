@@ -15,7 +15,7 @@ public class ObjetoInteractivo : MonoBehaviour
         {
             
             // The id is used as an index into baseDatos, so it must be a valid index there.
-            InventarioManager.instance.AgregarAlgoAlgoAlInventario(id,cantidad, InventarioManager.instance.baseDatos.baseDatos[id].name);
+            InventarioManager.instance.AgregarAlgoAlInventario(id,cantidad, InventarioManager.instance.baseDatos.baseDatos[id].name);
             PlayerController.instance.agarrar();
             // The flag stops a second pickup before the delayed destroy runs.
             variable = true;

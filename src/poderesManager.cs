@@ -54,8 +54,8 @@ public class poderesManager : MonoBehaviour
         {
             if(poder[i].activeSelf == true)
             {
-                Poderes variable = poder[i].GetComponent<Poderes>();
-                variable.Municiones = variable.MunicionMaxima;
+                Poderes poderes = poder[i].GetComponent<Poderes>();
+                poderes.Municiones = poderes.MunicionMaxima;
             }
         }
     }

@@ -97,7 +97,7 @@ public class MundoPruebas
     public void EntregarLoPedidoDaElPremioYCuentaLaAccion()
     {
         PlayerController heroe = Ayuda.EnNivel();
-        InventarioManager.instance.AgregarAlgoAlgoAlInventario(1, 3, "Leña");
+        InventarioManager.instance.AgregarAlgoAlInventario(1, 3, "Leña");
         Accionador horno = Pedido(1, 3, "Leña");
         horno.SoloSeAccionara = true;
         horno.DaraPremio = horno.ActivaraUnObjeto = true;
@@ -137,7 +137,7 @@ public class MundoPruebas
     public void ConDosDeTresSeAbrenLasMisionesSinQuitarNada()
     {
         Ayuda.EnNivel();
-        InventarioManager.instance.AgregarAlgoAlgoAlInventario(1, 2, "Leña");
+        InventarioManager.instance.AgregarAlgoAlInventario(1, 2, "Leña");
         Accionador horno = Pedido(1, 3, "Leña");
         horno.SoloSeAccionara = true;
         Motor.Cuadro();
@@ -150,7 +150,7 @@ public class MundoPruebas
     public void LaCuerdaArregladaMueveLaPlataforma()
     {
         Ayuda.EnNivel();
-        InventarioManager.instance.AgregarAlgoAlgoAlInventario(0, 1, "Cuerda");
+        InventarioManager.instance.AgregarAlgoAlInventario(0, 1, "Cuerda");
         InteractividadCuerda puente = Escenas.Objeto<InteractividadCuerda>("Puente");
         puente.cantidad = 1;
         puente.variableString = "Cuerda";
@@ -173,7 +173,7 @@ public class MundoPruebas
     public void LaLeñaEnciendeLaFogataYDaUnaEstrella()
     {
         Ayuda.EnNivel();
-        InventarioManager.instance.AgregarAlgoAlgoAlInventario(1, 2, "Leña");
+        InventarioManager.instance.AgregarAlgoAlInventario(1, 2, "Leña");
         InteractividadEncendedorFogata fogata = Escenas.Objeto<InteractividadEncendedorFogata>("Fogata");
         fogata.id = 1;
         fogata.cantidad = 2;
@@ -217,7 +217,7 @@ public class MundoPruebas
     public void DarAguaAnimadoCuentaLaBuenaAccion()
     {
         PlayerController heroe = Ayuda.EnNivel();
-        InventarioManager.instance.AgregarAlgoAlgoAlInventario(2, 1, "Agua");
+        InventarioManager.instance.AgregarAlgoAlInventario(2, 1, "Agua");
         Accionador obra = Pedido(2, 1, "Agua");
         obra.SeAnimaraYSeAccionara = obra.AnimaraAlJugador = true;
         obra.CualAnimara = "Agua";
@@ -625,9 +625,9 @@ public class MundoPruebas
         PlayerController heroe = Ayuda.EnNivel();
         InventarioManager bolsa = InventarioManager.instance;
         heroe.agarrar();
-        bolsa.AgregarAlgoAlgoAlInventario(0, 2, "Cuerda");
-        bolsa.AgregarAlgoAlgoAlInventario(1, 1, "Leña");
-        bolsa.AgregarAlgoAlgoAlInventario(0, 3, "Cuerda");
+        bolsa.AgregarAlgoAlInventario(0, 2, "Cuerda");
+        bolsa.AgregarAlgoAlInventario(1, 1, "Leña");
+        bolsa.AgregarAlgoAlInventario(0, 3, "Cuerda");
         Assert.Equal(2, bolsa.inventario.Count);
         Assert.Equal("x5", bolsa.casillas[0].Cantidad.text);
         Assert.False(bolsa.casillas[2].gameObject.activeSelf);
